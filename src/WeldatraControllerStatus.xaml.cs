@@ -13,12 +13,11 @@ namespace BrareNex
     {
         /// <summary>
         /// The registered name must match the Binding path used by the Path Fill in the XAML. The
-        /// declared type is SolidColorBrush, so setting any other Brush through the wrapper fails
-        /// at run time.
+        /// declared type is Brush, like the wrapper's, so any Brush can be set through it.
         /// </summary>
-        public static DependencyProperty ControllerColorProperty = DependencyProperty.Register("WeldatraControllerColor", typeof(SolidColorBrush), typeof(WeldatraControllerStatus), new UIPropertyMetadata(Brushes.Black));
-        public static DependencyProperty ControllerLightOnColorProperty = DependencyProperty.Register("WeldatraControllerLightOnColor", typeof(SolidColorBrush), typeof(WeldatraControllerStatus), new UIPropertyMetadata(Brushes.Lime));
-        public static DependencyProperty ControllerLightOffColorProperty = DependencyProperty.Register("WeldatraControllerLightOffColor", typeof(SolidColorBrush), typeof(WeldatraControllerStatus), new UIPropertyMetadata(Brushes.Black));
+        public static DependencyProperty ControllerColorProperty = DependencyProperty.Register("WeldatraControllerColor", typeof(Brush), typeof(WeldatraControllerStatus), new UIPropertyMetadata(Brushes.Black));
+        public static DependencyProperty ControllerLightOnColorProperty = DependencyProperty.Register("WeldatraControllerLightOnColor", typeof(Brush), typeof(WeldatraControllerStatus), new UIPropertyMetadata(Brushes.Lime));
+        public static DependencyProperty ControllerLightOffColorProperty = DependencyProperty.Register("WeldatraControllerLightOffColor", typeof(Brush), typeof(WeldatraControllerStatus), new UIPropertyMetadata(Brushes.Black));
 
         DispatcherTimer ControllerUpdateTimer;
         WeldatraControllerManager controller1;

@@ -55,10 +55,10 @@ namespace BrareNex
             if (status.PowerLineStatus == System.Windows.Forms.PowerLineStatus.Online)
             {
                 // The charge bolt shows only while on mains power and below 100 percent. At
-                // exactly 1.0 the device is taken as full, so the bolt is hidden.
+                // exactly 1.0 the device is taken as full, so the bolt is hidden and the plug shows.
                 if (status.BatteryLifePercent == 1f)
                 {
-                    PlugElement.Visibility = Visibility.Collapsed;
+                    PlugElement.Visibility = Visibility.Visible;
                     ChargeElement.Visibility = Visibility.Collapsed;
 
                     BatteryElement.Visibility = Visibility.Visible;
@@ -77,8 +77,7 @@ namespace BrareNex
             }
             else
             {
-                // Covers both Offline and Unknown line status. The plug icon is collapsed on every
-                // path, so it never appears.
+                // Covers both Offline and Unknown line status.
                 PlugElement.Visibility = Visibility.Collapsed;
                 ChargeElement.Visibility = Visibility.Collapsed;
 
