@@ -36,11 +36,11 @@ namespace BrareNex
             controller3 = new WeldatraControllerManager();
             controller4 = new WeldatraControllerManager();
 
-            this.Loaded += GCS_Loaded;
-            this.Unloaded += GCS_Unloaded;
+            this.Loaded += WeldatraControllerStatus_Loaded;
+            this.Unloaded += WeldatraControllerStatus_Unloaded;
         }
 
-        void GCS_Loaded(object sender, RoutedEventArgs e)
+        void WeldatraControllerStatus_Loaded(object sender, RoutedEventArgs e)
         {
             // Runs once straight away so the first frame is correct before the first tick, one
             // second later.
@@ -54,7 +54,7 @@ namespace BrareNex
             }, Dispatcher);
         }
 
-        void GCS_Unloaded(object sender, RoutedEventArgs e)
+        void WeldatraControllerStatus_Unloaded(object sender, RoutedEventArgs e)
         {
             // Stops only the latest timer. If Unloaded fires before Loaded, the field is still
             // null and this throws.

@@ -15,11 +15,11 @@ namespace BrareNex
         {
             InitializeComponent();
 
-            this.Loaded += GPS_Loaded;
-            this.Unloaded += GPS_Unloaded;
+            this.Loaded += WeldatraPowerStatus_Loaded;
+            this.Unloaded += WeldatraPowerStatus_Unloaded;
         }
 
-        void GPS_Loaded(object sender, RoutedEventArgs e)
+        void WeldatraPowerStatus_Loaded(object sender, RoutedEventArgs e)
         {
             UpdateUI();
 
@@ -31,7 +31,7 @@ namespace BrareNex
             }, Dispatcher);
         }
 
-        void GPS_Unloaded(object sender, RoutedEventArgs e)
+        void WeldatraPowerStatus_Unloaded(object sender, RoutedEventArgs e)
         {
             // Throws if Unloaded arrives before any Loaded, because the timer is still null.
             PowerStatusUpdateTimer.Stop();

@@ -20,11 +20,11 @@ namespace BrareNex
         {
             InitializeComponent();
 
-            this.Loaded += GT_Loaded;
-            this.Unloaded += GT_Unloaded;
+            this.Loaded += WeldatraTime_Loaded;
+            this.Unloaded += WeldatraTime_Unloaded;
         }
 
-        void GT_Loaded(object sender, RoutedEventArgs e)
+        void WeldatraTime_Loaded(object sender, RoutedEventArgs e)
         {
             UpdateUI();
 
@@ -36,7 +36,7 @@ namespace BrareNex
             }, Dispatcher);
         }
 
-        void GT_Unloaded(object sender, RoutedEventArgs e)
+        void WeldatraTime_Unloaded(object sender, RoutedEventArgs e)
         {
             TimeUpdateTimer.Stop();
         }
